@@ -1,0 +1,37 @@
+using System;
+using System.Web;
+
+namespace FT
+{
+    /// <summary>
+    /// Device checks and page includes
+    /// </summary>
+    public class Utility
+    {
+        /// <summary>
+        /// True when the browser's User-Agent is a mobile one
+        /// </summary>
+        public static bool IsMobileDevice()
+        {
+            return Convert.ToString(HttpContext.Current.Request.UserAgent).Contains("Mobi");
+        }
+
+        /// <summary>
+        /// True when the browser's User-Agent is a tablet's
+        /// </summary>
+        public static bool IsTabletDevice()
+        {
+            string strAgent = Convert.ToString(HttpContext.Current.Request.UserAgent);
+            return strAgent.Contains("iPad") || strAgent.Contains("Tablet")
+                || (strAgent.Contains("Android") && !strAgent.Contains("Mobi"));
+        }
+
+        /// <summary>
+        /// The link tag of the style sheet Styles/strName.css
+        /// </summary>
+        public static string IncludeCSS(string strName)
+        {
+            return "<link href=\"Styles/" + strName + ".css\" rel=\"stylesheet\" type=\"text/css\" />";
+        }
+    }
+}
