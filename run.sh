@@ -16,7 +16,7 @@ pg_ctlcluster 15 main start 2> /dev/null || true
 sql() { su postgres -c "psql -qtAc \"$1\"" ; }
 [ "$(sql "SELECT 1 FROM pg_roles WHERE rolname = 'marginreport'")" = 1 ] || sql "CREATE ROLE marginreport LOGIN PASSWORD 'marginreport'"
 [ "$(sql "SELECT 1 FROM pg_database WHERE datname = 'marginreport'")" = 1 ] || sql "CREATE DATABASE marginreport OWNER marginreport"
-PGPASSWORD=marginreport psql -q -h localhost -U marginreport -d marginreport -f db/schema.sql
+PGOPTIONS="-c client_min_messages=warning" PGPASSWORD=marginreport psql -q -h localhost -U marginreport -d marginreport -f db/schema.sql
 mkdir -p src/App_Data/RMSQueue
 dotnet build MarginReport.csproj -nologo -v q
 fastcgi-mono-server4 --applications=/:"$PWD/src" --socket=tcp:127.0.0.1:9000 > /tmp/marginreport-mono.log 2>&1 &

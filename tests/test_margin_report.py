@@ -84,7 +84,7 @@ def test_paging_shows_rows_of_each_page():
     assert [row[1][1] for row in cells(page, "FTReportGridUC2")[1:3]] == ["P11", "P12"]
 
 
-def test_error_log_keeps_caught_exception_and_page_answers():
+def test_error_log_keeps_caught_exceptions_and_page_answers():
     log = os.path.join(APP_DATA, "ErrorLog.txt")
     size = os.path.getsize(log) if os.path.exists(log) else 0
     session, page = open_page(OPEN.replace("UserId=T1", "UserId=NOBODY"))
@@ -92,3 +92,12 @@ def test_error_log_keeps_caught_exception_and_page_answers():
     entry = open(log).read()[size:]
     assert "| MarginReport.aspx | Page_Load | Object reference not set" in entry
     assert "at Reports_MarginReport.Page_Load" in entry
+    queue = os.path.join(APP_DATA, "RMSQueue")
+    session, page = open_page()
+    os.rename(queue, queue + ".away")
+    try:
+        page = submit(session, page)
+    finally:
+        os.rename(queue + ".away", queue)
+    assert page.status_code == 200 and cells(page, "FTReportGridUC1") == []
+    assert "| Reports | GenerateRMSQSReqForMarginReport | Could not find" in open(log).read()[size:]
