@@ -94,13 +94,13 @@ public class Reports_MarginReport : BasePage
                         }
                         else
                         {
+                            GetMarginReportParameters();
                             string strSessionId = FT.iNetNet.CommonMethods.GetSessionId(strUserId, strGroupId, 0);
                             if (strSessionId != strKey)
                             {
                                 this.lblMessage.Text = "Key passed is incorrect or blank";
                                 return;
                             }
-                            GetMarginReportParameters();
                         }
                     }
                     if (objUser == null)

@@ -1,0 +1,17 @@
+# Opening the page with a key from another product (job 2 of shared/gaps.md)
+from conftest import OPEN, cells, open_page, submit
+
+KEYED = OPEN.replace("Product=NETNET", "Product=ABC") + "&Key="
+
+
+def test_right_key_opens_page_and_report():
+    session, page = open_page(KEYED + "K-T1")
+    assert "Key passed is incorrect or blank" not in page.text and '<option value="12">BSE Cash</option>' in page.text
+    assert cells(submit(session, page), "FTReportGridUC1")[-1][1][1] == "Total"
+
+
+def test_wrong_or_blank_key_shows_message_and_no_segments():
+    for url in (KEYED + "K-T2", KEYED, KEYED[:-len("&Key=")]):
+        page = open_page(url)[1]
+        assert '<span id="lblMessage">Key passed is incorrect or blank</span>' in page.text
+        assert "<option" not in page.text
