@@ -54,7 +54,8 @@ def test_template_flag_off_shows_margin_utilized_and_exposure():
     config = open(WEB_CONFIG).read()
     def header(flag):
         open(WEB_CONFIG, "w").write(config.replace('TEMPLATE_FLAG" value="ON"', 'TEMPLATE_FLAG" value="%s"' % flag))
-        for attempt in range(60):
+        time.sleep(6)  # the site restarts on the change; a request during its restart may hang
+        for attempt in range(30):
             grid = cells(open_page(OPEN + "&AdvFundsView=Y&Periodicity=11")[1], "FTReportGridUC2")
             columns = {text for css, text in grid[0]} if grid else set()
             if grid and ("Utilized Margin" in columns) == (flag == "ON"):
