@@ -16,7 +16,6 @@ namespace FT.GenericBL
         public static void WriteLog(string strPageName, string strMethodName, string strStackTraceStatus, Exception ex)
         {
             string strPath = HostingEnvironment.MapPath(ConfigurationManager.AppSettings["ErrorLogPath"]);
-            Directory.CreateDirectory(Path.GetDirectoryName(strPath));
             string strLog = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " | " + strPageName + " | " + strMethodName + " | " + ex.Message;
             if (strStackTraceStatus == "ON")
                 strLog += Environment.NewLine + ex.StackTrace;
