@@ -98,6 +98,7 @@ public class Reports_MarginReport : BasePage
                             string strSessionId = FT.iNetNet.CommonMethods.GetSessionId(strUserId, strGroupId, 0);
                             if (strSessionId != strKey)
                             {
+                                Session["UserID"] = null;
                                 this.lblMessage.Text = "Key passed is incorrect or blank";
                                 return;
                             }
@@ -358,7 +359,10 @@ public class Reports_MarginReport : BasePage
         }
         if (dtMarginReport == null)
         {
-            FTReportGridUC1.ViewControls = false;
+            if (intReportType == 1)
+                FTReportGridUC1.ViewControls = false;
+            else
+                FTReportGridUC2.ViewControls = false;
         }
         return dtMarginReport;
     }

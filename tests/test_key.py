@@ -1,5 +1,6 @@
 # Opening the page with a key from another product (job 2 of shared/gaps.md)
-from conftest import OPEN, cells, open_page, submit
+from conftest import OPEN, URL, cells, open_page, submit
+from test_devices import PHONE
 
 KEYED = OPEN.replace("Product=NETNET", "Product=ABC") + "&Key="
 
@@ -10,8 +11,10 @@ def test_right_key_opens_page_and_report():
     assert cells(submit(session, page), "FTReportGridUC1")[-1][1][1] == "Total"
 
 
-def test_wrong_or_blank_key_shows_message_and_no_segments():
+def test_wrong_or_blank_key_shows_message_and_no_segments_nor_user_for_a_phone():
     for url in (KEYED + "K-T2", KEYED, KEYED[:-len("&Key=")]):
-        page = open_page(url)[1]
+        session, page = open_page(url)
         assert '<span id="lblMessage">Key passed is incorrect or blank</span>' in page.text
         assert "<option" not in page.text
+    session.headers["User-Agent"] = PHONE
+    assert cells(submit(session, session.get(URL)), "FTReportGridUC1") == []
