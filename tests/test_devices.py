@@ -1,4 +1,4 @@
-# Phones and tablets in a session opened from the calling product (jobs 9 and 10 of shared/gaps.md)
+# Phones and tablets in a session opened from the calling product
 import re
 from conftest import URL, cells, open_page, submit
 

@@ -1,4 +1,4 @@
-# Opening the page with a key from another product (job 2 of shared/gaps.md)
+# Opening the page with a key from another product
 from conftest import OPEN, URL, cells, open_page, submit
 from test_devices import PHONE
 

@@ -1,4 +1,4 @@
-# The jobs of the margin report page, through the running site (jobs 1, 3-8 and 11 of shared/gaps.md)
+# The margin report page through the running site: opening, reports, template flag, export, paging, error log
 import os, re, time
 from conftest import APP_DATA, OPEN, cells, open_page, postback, queued, submit
 
