@@ -88,7 +88,7 @@ public class Reports_MarginReport : BasePage
                 {
                     if (Request["Product"] != null)
                     {
-                        if (Request["Product"].ToString().ToUpper() == "NETNET")
+                        if (Request["Product"].ToUpper() == "NETNET")
                         {
                             GetMarginReportParameters();
                         }
