@@ -1,4 +1,3 @@
-using System;
 using System.Web;
 
 namespace FT
@@ -13,7 +12,7 @@ namespace FT
         /// </summary>
         public static bool IsMobileDevice()
         {
-            return Convert.ToString(HttpContext.Current.Request.UserAgent).Contains("Mobi");
+            return (HttpContext.Current.Request.UserAgent ?? string.Empty).Contains("Mobi");
         }
 
         /// <summary>
@@ -21,7 +20,7 @@ namespace FT
         /// </summary>
         public static bool IsTabletDevice()
         {
-            string strAgent = Convert.ToString(HttpContext.Current.Request.UserAgent);
+            string strAgent = HttpContext.Current.Request.UserAgent ?? string.Empty;
             return strAgent.Contains("iPad") || strAgent.Contains("Tablet")
                 || (strAgent.Contains("Android") && !strAgent.Contains("Mobi"));
         }
