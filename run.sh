@@ -12,7 +12,13 @@ if [ -n "$packages" ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $packages > /dev/null
 fi
-pg_ctlcluster 15 main start 2> /dev/null || true
+# a server killed just before, not yet reaped, leaves its socket lock behind, and a new one won't start over it
+for attempt in $(seq 30); do
+    pgrep -x -r R,S,D postgres > /dev/null || rm -f /var/run/postgresql/.s.PGSQL.5432.lock
+    pg_ctlcluster 15 main start 2> /dev/null || true
+    pg_isready -q && break
+    sleep 1
+done
 sql() { su postgres -c "psql -qtAc \"$1\"" ; }
 [ "$(sql "SELECT 1 FROM pg_roles WHERE rolname = 'marginreport'")" = 1 ] || sql "CREATE ROLE marginreport LOGIN PASSWORD 'marginreport'"
 [ "$(sql "SELECT 1 FROM pg_database WHERE datname = 'marginreport'")" = 1 ] || sql "CREATE DATABASE marginreport OWNER marginreport"
